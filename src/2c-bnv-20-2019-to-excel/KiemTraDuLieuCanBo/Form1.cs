@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Aspose.Cells;
 using OfficeOpenXml;
@@ -47,7 +48,7 @@ namespace QLCB
         public void writeFile(string filePathwr,string textwr)
         {
          
-            string[] files = System.IO.Directory.GetFiles("C:\\");
+            string[] files = System.IO.Directory.GetFiles(Path.GetDirectoryName(filePathwr));
             foreach(string f in files)
             {
                 if(f.Equals(filePathwr))
@@ -108,6 +109,62 @@ namespace QLCB
             else
             {
                 Console.WriteLine("{0} : Không đọc được file.", filePath);
+            }
+        }
+        private void button2_Click(object sender, EventArgs e)
+        {
+            demFileLoi = 0;
+            resulterr = string.Empty;
+            Directory.CreateDirectory(root);
+            ShowFile();
+            writeFile(Path.Combine(root, "Log_" + day + month + year + ".txt"), resulterr);
+            MessageBox.Show("Số file lỗi: " + demFileLoi);
+        }
+        public void ProcessDirectory(string dir)
+        {
+            listFilePath = Directory.GetFiles(dir);
+            foreach (string f in listFilePath)
+            {
+                ProcessFile(f, Path.GetFileName(dir));
+            }
+            foreach (string sub in Directory.GetDirectories(dir))
+            {
+                ProcessDirectory(sub);
+            }
+        }
+        public void ProcessFile(string path, string folder)
+        {
+            if (path.EndsWith(".xls"))
+            {
+                path = ConvertXLS_XLSX(new FileInfo(path));
+            }
+            if (!path.EndsWith(".xlsx"))
+            {
+                return;
+            }
+            string loi = string.Empty;
+            using (ExcelPackage package = new ExcelPackage(new FileInfo(path)))
+            {
+                ExcelRange cells = package.Workbook.Worksheets[1].Cells;
+                foreach (ExcelRangeBase cell in cells)
+                {
+                    if (cell.Text != textCheck && cell.Style.Font.Color.Rgb == "FFFF0000" && cell.Offset(0, 1).Text == string.Empty)
+                    {
+                        loi += "Thiếu " + cell.Text + "\r\n";
+                    }
+                }
+                if (!cells.Any(c => c.Text == textCheck))
+                {
+                    loi = "Không đúng mẫu 2C-BNV/20\r\n";
+                }
+            }
+            if (loi != string.Empty)
+            {
+                demFileLoi++;
+                ten = Path.GetFileNameWithoutExtension(path);
+                resulterr += folder + " - " + ten + ":\r\n" + loi;
+                filePathSave = Path.Combine(root, ten + ".docx");
+                SaveDocx(filePathSave, loi);
             }
         }
         public static string ConvertXLS_XLSX(System.IO.FileInfo file)
