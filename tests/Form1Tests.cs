@@ -17,6 +17,7 @@ public class Form1Tests
         Make(dir + "/dayDu.xlsx", check, "A");
         Make(dir + "/con/thieu.xlsx", check, string.Empty);
         Make(dir + "/khac.xlsx", "X", "A");
+        File.WriteAllText(dir + "/hong.xlsx", "x");
         form.filePath_tmp = dir;
         typeof(Form1).GetField("root", flags).SetValue(form, dir);
         form.ShowFile();

@@ -125,7 +125,15 @@ namespace QLCB
             listFilePath = Directory.GetFiles(dir);
             foreach (string f in listFilePath)
             {
-                ProcessFile(f, Path.GetFileName(dir));
+                try
+                {
+                    ProcessFile(f, Path.GetFileName(dir));
+                }
+                catch
+                {
+                    demFileLoi++;
+                    resulterr += f + ": Không đọc được file.\r\n";
+                }
             }
             foreach (string sub in Directory.GetDirectories(dir))
             {
@@ -170,7 +178,7 @@ namespace QLCB
         public static string ConvertXLS_XLSX(System.IO.FileInfo file)
         {
             string OldFilePath = file.FullName;
-            string NewFilePath = OldFilePath + "x";
+            string NewFilePath = Path.GetTempPath() + file.Name + "x";
 
 
             //Init the converter with the old format
