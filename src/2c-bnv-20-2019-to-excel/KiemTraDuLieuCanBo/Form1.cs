@@ -74,8 +74,8 @@ namespace QLCB
             fd.ShowNewFolderButton = false;
             if (fd.ShowDialog()==DialogResult.OK)
             {
-                textBox1.Text = fd.SelectedPath.ToString();
-                filePath_tmp = fd.SelectedPath.ToString();
+                textBox1.Text = fd.SelectedPath;
+                filePath_tmp = fd.SelectedPath;
             }
         }
 
@@ -86,8 +86,8 @@ namespace QLCB
             fd.ShowNewFolderButton = false;
             if (fd.ShowDialog() == DialogResult.OK)
             {
-                textBox2.Text = fd.SelectedPath.ToString();
-                root = fd.SelectedPath.ToString();
+                textBox2.Text = fd.SelectedPath;
+                root = fd.SelectedPath;
             }
         }
         public void ShowFile()
